@@ -1,0 +1,12 @@
+namespace Sybeno.ECRTestApplication.Publisher
+{
+    /// <summary>
+    /// Carries only the diagnostic value. It has no inputs and no reset method.
+    /// </summary>
+    public class AmountNotEligiblePublisher
+    {
+        #region Output Variable Declaration
+        public short DiagRequestOut { set; get; }
+        #endregion
+    }
+}
