@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Interop.ECRUtilATLLib;
+using ECRUtilATLLib;
 using System.Threading;
 
 namespace Sybeno.ECRTestApplication.ECRUtil

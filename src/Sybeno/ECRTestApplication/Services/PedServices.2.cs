@@ -1618,7 +1618,7 @@ namespace Sybeno.ECRTestApplication.Services
                                                     iPos++;
                                                     break;
                                                 case 0x61://a
-                                                    if (FullBuffer[iPos++] == 0x01)
+                                                    if (FullBuffer[++iPos] == 0x01)
                                                         _DoPrintJobPublisher._PrintingFontStyle._HorizontalAlignment = HorizontalAlignment.Right;
                                                     else
                                                         _DoPrintJobPublisher._PrintingFontStyle._HorizontalAlignment = HorizontalAlignment.Center;
@@ -1795,6 +1795,23 @@ namespace Sybeno.ECRTestApplication.Services
 
             if (OnPedDateTimeOutput != null)
                 OnPedDateTimeOutput(this, e);
+        }
+        #endregion
+
+        #region Commercial code
+        public CommercialCodePublisher _CommercialCodePublisher = new CommercialCodePublisher();
+
+        /// <summary>
+        /// GetCommercialCodeData
+        /// </summary>
+        public void GetCommercialCodeData()
+        {
+            CommercialCode lCommercialCode = new CommercialCode();
+
+            lCommercialCode.GetCommercialCodeData();
+
+            _CommercialCodePublisher.CardBinOut = lCommercialCode.CardBinOut;
+            _CommercialCodePublisher.DiagRequestOut = lCommercialCode.DiagRequestOut;
         }
         #endregion
 
