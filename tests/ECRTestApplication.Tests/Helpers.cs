@@ -56,12 +56,12 @@ namespace ECRTestApplication.Tests
         /// <summary>
         /// Acts on the next form of type T once it shows, from inside the modal loop showing it.
         /// </summary>
-        public static void OnOpen<T>(Action<T> Act) where T : Form
+        public static void OnOpen<T>(Action<T> Act, string Title = null) where T : Form
         {
             System.Windows.Forms.Timer Timer = new System.Windows.Forms.Timer { Interval = 50 };
             Timer.Tick += delegate
             {
-                T Opened = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T Opened = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (Title == null || f.Text == Title));
                 if (Opened == null)
                     return;
                 Timer.Stop();
