@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace ECRUtilATLLib
 {
-    public class Settlement
+    public class Settlement : MerchantData
     {
         private JournalEntry[] Records = new JournalEntry[0];
 
@@ -19,11 +19,6 @@ namespace ECRUtilATLLib
         public string SettlementDateTimeOut { get; private set; }
         public string SettleResponseOut { get; private set; }
         public string HelpDeskNumberOut { get; private set; }
-        public string MerchantNameOut { get; private set; }
-        public string MerchantAddress1Out { get; private set; }
-        public string MerchantAddress2Out { get; private set; }
-        public string MerchantAddress3Out { get; private set; }
-        public string MerchantAddress4Out { get; private set; }
         public string AcquirerMerchantIDOut { get; private set; }
         public string TerminalIdentifierOut { get; private set; }
         public string TerminalCountryCodeOut { get; private set; }
@@ -92,11 +87,6 @@ namespace ECRUtilATLLib
             SettlementDateTimeOut = Terminal.Stamp(Terminal.Now);
             SettleResponseOut = "00";
             HelpDeskNumberOut = Terminal.HelpDeskNumber;
-            MerchantNameOut = Terminal.MerchantName;
-            MerchantAddress1Out = Terminal.MerchantAddress[0];
-            MerchantAddress2Out = Terminal.MerchantAddress[1];
-            MerchantAddress3Out = Terminal.MerchantAddress[2];
-            MerchantAddress4Out = Terminal.MerchantAddress[3];
             AcquirerMerchantIDOut = Terminal.AcquirerMerchantId;
             TerminalIdentifierOut = Terminal.TerminalId;
             TerminalCountryCodeOut = Terminal.CountryCode;
@@ -155,17 +145,12 @@ namespace ECRUtilATLLib
         }
     }
 
-    public class ExchangeRateUpdate
+    public class ExchangeRateUpdate : MerchantData
     {
         public short UpdateMethodIn { get; set; }
 
         public short OperationStatusOut { get; private set; }
         public string AuthorisationResponseOut { get; private set; }
-        public string MerchantNameOut { get; private set; }
-        public string MerchantAddress1Out { get; private set; }
-        public string MerchantAddress2Out { get; private set; }
-        public string MerchantAddress3Out { get; private set; }
-        public string MerchantAddress4Out { get; private set; }
         public string ProfileIDOut { get; private set; }
         public string DateTimeOut { get; private set; }
         public short NumberOfAvailableCurrenciesOut { get; private set; }
@@ -176,11 +161,6 @@ namespace ECRUtilATLLib
         /// </summary>
         public void Launch()
         {
-            MerchantNameOut = Terminal.MerchantName;
-            MerchantAddress1Out = Terminal.MerchantAddress[0];
-            MerchantAddress2Out = Terminal.MerchantAddress[1];
-            MerchantAddress3Out = Terminal.MerchantAddress[2];
-            MerchantAddress4Out = Terminal.MerchantAddress[3];
             ProfileIDOut = "DCC01";
             DateTimeOut = Terminal.Stamp(Terminal.Now);
             if (UpdateMethodIn != 0 && UpdateMethodIn != 1)
@@ -205,16 +185,11 @@ namespace ECRUtilATLLib
         }
     }
 
-    public class MobileTopUpConfiguration
+    public class MobileTopUpConfiguration : MerchantData
     {
         public short GetConfigFlagIn { get; set; }
 
         public string ProfileIDOut { get; private set; }
-        public string MerchantNameOut { get; private set; }
-        public string MerchantAddress1Out { get; private set; }
-        public string MerchantAddress2Out { get; private set; }
-        public string MerchantAddress3Out { get; private set; }
-        public string MerchantAddress4Out { get; private set; }
         public string AcquirerMerchantIDOut { get; private set; }
         public string TerminalIdentifierOut { get; private set; }
         public string TerminalCurrencyCodeOut { get; private set; }
@@ -229,11 +204,6 @@ namespace ECRUtilATLLib
         public void GetConfiguration()
         {
             ProfileIDOut = "MTU01";
-            MerchantNameOut = Terminal.MerchantName;
-            MerchantAddress1Out = Terminal.MerchantAddress[0];
-            MerchantAddress2Out = Terminal.MerchantAddress[1];
-            MerchantAddress3Out = Terminal.MerchantAddress[2];
-            MerchantAddress4Out = Terminal.MerchantAddress[3];
             AcquirerMerchantIDOut = Terminal.AcquirerMerchantId;
             TerminalIdentifierOut = Terminal.TerminalId;
             TerminalCurrencyCodeOut = Terminal.CurrencyCode;
@@ -349,7 +319,7 @@ namespace ECRUtilATLLib
         }
     }
 
-    public class MobileTopUpSettlement
+    public class MobileTopUpSettlement : MerchantData
     {
         private Voucher[] Records = new Voucher[0];
 
@@ -357,11 +327,6 @@ namespace ECRUtilATLLib
 
         public string MessageNumberOut { get; private set; }
         public string TransactionStatusOut { get; private set; }
-        public string MerchantNameOut { get; private set; }
-        public string MerchantAddress1Out { get; private set; }
-        public string MerchantAddress2Out { get; private set; }
-        public string MerchantAddress3Out { get; private set; }
-        public string MerchantAddress4Out { get; private set; }
         public string AcquirerMerchantIDOut { get; private set; }
         public string TerminalIdentifierOut { get; private set; }
         public string SettlementDateTimeOut { get; private set; }
@@ -386,11 +351,6 @@ namespace ECRUtilATLLib
             }
             MessageNumberOut = MessageNumberIn ?? "";
             TransactionStatusOut = Records.Length == 0 ? "Empty Batch" : "Batch Closed";
-            MerchantNameOut = Terminal.MerchantName;
-            MerchantAddress1Out = Terminal.MerchantAddress[0];
-            MerchantAddress2Out = Terminal.MerchantAddress[1];
-            MerchantAddress3Out = Terminal.MerchantAddress[2];
-            MerchantAddress4Out = Terminal.MerchantAddress[3];
             AcquirerMerchantIDOut = Terminal.AcquirerMerchantId;
             TerminalIdentifierOut = Terminal.TerminalId;
             SettlementDateTimeOut = Terminal.Stamp(Terminal.Now);

@@ -115,13 +115,8 @@ namespace ECRUtilATLLib
         }
     }
 
-    public class DCCQuotation
+    public class DCCQuotation : MerchantData
     {
-        public string MerchantNameOut { get; private set; }
-        public string MerchantAddress1Out { get; private set; }
-        public string MerchantAddress2Out { get; private set; }
-        public string MerchantAddress3Out { get; private set; }
-        public string MerchantAddress4Out { get; private set; }
         public string AcquirerMerchantIDOut { get; private set; }
         public string TerminalIdentifierOut { get; private set; }
         public string SchemeLabelOut { get; private set; }
@@ -156,11 +151,6 @@ namespace ECRUtilATLLib
             }
             string[] Rate = Terminal.Rates.First(r => r[0] == Terminal.CardCurrencyCode);
             DateTime Now = Terminal.Now;
-            MerchantNameOut = Terminal.MerchantName;
-            MerchantAddress1Out = Terminal.MerchantAddress[0];
-            MerchantAddress2Out = Terminal.MerchantAddress[1];
-            MerchantAddress3Out = Terminal.MerchantAddress[2];
-            MerchantAddress4Out = Terminal.MerchantAddress[3];
             AcquirerMerchantIDOut = Terminal.AcquirerMerchantId;
             TerminalIdentifierOut = Terminal.TerminalId;
             SchemeLabelOut = Terminal.CardLabel;

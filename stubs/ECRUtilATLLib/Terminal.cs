@@ -64,6 +64,18 @@ namespace ECRUtilATLLib
         public string ProductId, ProductName, Invoice, SerialNumber, Code, ExpiryDate, AuthorisationCode, Amount;
     }
 
+    /// <summary>
+    /// The merchant's name and address, as the reports and receipts hand them over.
+    /// </summary>
+    public abstract class MerchantData
+    {
+        public string MerchantNameOut { get { return Terminal.MerchantName; } }
+        public string MerchantAddress1Out { get { return Terminal.MerchantAddress[0]; } }
+        public string MerchantAddress2Out { get { return Terminal.MerchantAddress[1]; } }
+        public string MerchantAddress3Out { get { return Terminal.MerchantAddress[2]; } }
+        public string MerchantAddress4Out { get { return Terminal.MerchantAddress[3]; } }
+    }
+
     internal static class Terminal
     {
         public const short OK = (short)DiagRequestResult.DIAG_REQUEST_RESULT_OK;

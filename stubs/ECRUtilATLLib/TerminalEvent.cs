@@ -15,7 +15,7 @@ namespace ECRUtilATLLib
 {
     public class TerminalEvent
     {
-        public const int DefaultPort = 5186;
+        private const int DefaultPort = 5186;
 
         private static TcpListener Listener;
         private static readonly Queue<short> Received = new Queue<short>();
@@ -24,7 +24,7 @@ namespace ECRUtilATLLib
         public short ServerStateOut { get; private set; }
         public short EventIdentifierOut { get; private set; }
 
-        public static int Port
+        private static int Port
         {
             get
             {

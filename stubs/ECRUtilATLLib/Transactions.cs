@@ -9,7 +9,7 @@ namespace ECRUtilATLLib
     /// <summary>
     /// The receipt data of one journal entry, as the transaction classes hand it over.
     /// </summary>
-    public abstract class TransactionRecord
+    public abstract class TransactionRecord : MerchantData
     {
         internal JournalEntry Record = new JournalEntry();
 
@@ -26,11 +26,6 @@ namespace ECRUtilATLLib
         public string ExpiryDateOut { get { return Terminal.CardExpiryDate; } }
         public string AuthorisationCodeOut { get { return Record.AuthorisationCode; } }
         public string AcquirerResponseCodeOut { get { return Record.Status == 0 ? "00" : "05"; } }
-        public string MerchantNameOut { get { return Terminal.MerchantName; } }
-        public string MerchantAddress1Out { get { return Terminal.MerchantAddress[0]; } }
-        public string MerchantAddress2Out { get { return Terminal.MerchantAddress[1]; } }
-        public string MerchantAddress3Out { get { return Terminal.MerchantAddress[2]; } }
-        public string MerchantAddress4Out { get { return Terminal.MerchantAddress[3]; } }
         public string TotalAmountOut { get { return Record.Total.ToString(); } }
         public string AdditionalAmountOut
         {

@@ -28,11 +28,6 @@ namespace ECRTestApplication.Tests
             return Services._TransactionPublisher.InvoiceNumberOut;
         }
 
-        public static void Settle(PedServices Services)
-        {
-            Services.PerformSettlement();
-        }
-
         public static Sybeno.ECRTestApplication.Publisher.GetLastTxnDataPublisher Last(PedServices Services)
         {
             Services.GetLastTransactionData();

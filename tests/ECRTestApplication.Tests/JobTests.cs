@@ -162,7 +162,7 @@ namespace ECRTestApplication.Tests
         [Fact]
         public void Settlement_TotalsTheBatchOffersItsRecordsAndStartsANewOne()
         {
-            Settle(p);
+            p.PerformSettlement();
             string Sale = Pay(p, 0, "1250", "250");
             Pay(p, 1, "300");
             p._SettlementPublisher.SettlementRecordTypeIn = 1;
@@ -170,7 +170,7 @@ namespace ECRTestApplication.Tests
             Assert.Equal(1, p._SettlementPublisher.TransactionDetailDataRecordNumberOut);
             Assert.Equal("300", p._SettlementPublisher.CreditAmountOut);
 
-            Settle(p);
+            p.PerformSettlement();
             var Report = p._SettlementPublisher;
             Assert.Equal(new[] { "1", "1500", "1", "300" }, new[] { Report.DebitCountOut, Report.DebitAmountOut, Report.CreditCountOut, Report.CreditAmountOut });
             Assert.Equal(2, Report.TransactionDetailDataRecordNumberOut);
@@ -179,7 +179,7 @@ namespace ECRTestApplication.Tests
             Assert.Equal("1500", Report.TotalAmountOut);
             Assert.Equal("SALE", Util.GetTransactionTypeString(short.Parse(Report.TransactionTypeOut)));
 
-            Settle(p);
+            p.PerformSettlement();
             Assert.Equal("Empty Batch", Report.SettlementStatusOut);
             Assert.Equal(0, Report.TransactionDetailDataRecordNumberOut);
         }
@@ -307,7 +307,7 @@ namespace ECRTestApplication.Tests
         [Fact]
         public void Pennies_DonationModeRoundsSalesUpAndCountsTheDonations()
         {
-            Settle(p);
+            p.PerformSettlement();
             p._PenniesConfigurationPublisher.DonationModeIn = 1;
             p.SetPenniesDonationMode();
             Pay(p, 0, "1250");

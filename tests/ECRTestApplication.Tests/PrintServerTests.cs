@@ -88,9 +88,8 @@ namespace ECRTestApplication.Tests
                 Tuple.Create("PLAIN", 10f, FontStyle.Regular, HorizontalAlignment.Left)
             }, Printed);
             Assert.False(Server.IsAlive);
-            TcpListener Again = new TcpListener(IPAddress.Any, 5187);
-            Again.Start();
-            Again.Stop();
+            using (Socket Again = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                Again.Bind(new IPEndPoint(IPAddress.Any, 5187));
         }
     }
 }

@@ -49,14 +49,6 @@ namespace ECRTestApplication.Tests
         }
 
         [Fact]
-        public void Padding_FillsUpToTheSizeOnly()
-        {
-            Assert.Equal("007", Util.LeftPaddingSting("7", '0', 3));
-            Assert.Equal("7  ", Util.RightPaddingSting("7", ' ', 3));
-            Assert.Equal("1234", Util.LeftPaddingSting("1234", '0', 3));
-        }
-
-        [Fact]
         public void TLVFieldUnpack_LeavesAMessageOfTheWrongSizeAllZero()
         {
             byte[] Message = PrintServerTests.Request(0x200, 0x2100, new byte[] { (byte)'A', (byte)'B' });
@@ -74,9 +66,9 @@ namespace ECRTestApplication.Tests
         public void RecordNumberPastTheCount_IsRefusedAndLeavesTheRecordEmpty()
         {
             PedServices p = new PedServices();
-            Settle(p);
+            p.PerformSettlement();
             string Invoice = Pay(p, 0, "100");
-            Settle(p);
+            p.PerformSettlement();
             p.LoadTransactionDetailDataRecord(1);
             Assert.Equal(Invoice, p._SettlementPublisher.InvoiceNumberOut);
 

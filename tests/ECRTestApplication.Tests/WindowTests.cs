@@ -58,7 +58,7 @@ namespace ECRTestApplication.Tests
         [Fact]
         public void Send_RunsTheSelectedJobWithItsInputsAndLogsItsOutputs()
         {
-            Settle(Terminal);
+            Terminal.PerformSettlement();
             TransactionPublisher Sale = Select<TransactionPublisher>("Transaction");
             Sale.TransactionTypeIn = 0;
             Sale.Amount1In = "1250";
