@@ -167,7 +167,8 @@ namespace ECRUtilATLLib
             ExchangeRateMarkUpValueOut = "0";
             ReferenceRateProviderOut = Terminal.AcquirerName;
             CurrencyConversionProviderOut = Terminal.AcquirerName;
-            DCCAmountOut = ((Terminal.Last.Total * long.Parse(Rate[2]) + 5000) / 10000).ToString();
+            long Scale = (long)Math.Pow(10, Terminal.RateExponent);
+            DCCAmountOut = ((Terminal.Last.Total * long.Parse(Rate[2]) + Scale / 2) / Scale).ToString();
             CardCurrencyCodeOut = Terminal.CardCurrencyCode;
             CardCurrencyExpOut = Terminal.CurrencyExponent;
             FXExponentAppliedOut = Terminal.RateExponent;

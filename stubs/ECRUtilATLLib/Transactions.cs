@@ -80,6 +80,16 @@ namespace ECRUtilATLLib
         public string PartialAuthAmountOut { get { return Record.PartialAuthAmount; } }
 
         /// <summary>
+        /// 1 until the exchange rates were loaded once.
+        /// </summary>
+        protected short RatesUpdateRequired { get { return (short)(Terminal.RatesDate == null ? 1 : 0); } }
+
+        /// <summary>
+        /// 1 for a sale of at least the tax-free minimum.
+        /// </summary>
+        protected short TaxFreeRequired { get { return (short)(Record.Type == 0 && Record.Total >= Terminal.TaxFreeMinimum ? 1 : 0); } }
+
+        /// <summary>
         /// Takes the newest journal entry; false (and NO_RECEIVED_DATA) when there is none.
         /// </summary>
         internal bool TakeLast()
@@ -113,8 +123,8 @@ namespace ECRUtilATLLib
 
         public string MessageNumberOut { get { return Record.MessageNumber; } }
         public short TransactionStatusOut { get { return Record.Status; } }
-        public short IsExchangeRateUpdateRequiredOut { get { return (short)(Terminal.RatesDate == null ? 1 : 0); } }
-        public short IsTaxFreeRequiredOut { get { return (short)(Record.Type == 0 && Record.Total >= Terminal.TaxFreeMinimum ? 1 : 0); } }
+        public short IsExchangeRateUpdateRequiredOut { get { return RatesUpdateRequired; } }
+        public short IsTaxFreeRequiredOut { get { return TaxFreeRequired; } }
 
         /// <summary>
         /// A void, reversal or cancel finds its invoice and voids it; a duplicate hands the
@@ -137,7 +147,7 @@ namespace ECRUtilATLLib
                 JournalEntry Original = Terminal.Find(InvoiceNumberIn);
                 if (Original == null)
                 {
-                    Record = new JournalEntry { Type = TransactionTypeIn, Status = 12, When = Terminal.Now, MessageNumber = MessageNumberIn ?? "" };
+                    Refuse(new JournalEntry(), 12);
                     return;
                 }
                 if (TransactionTypeIn == 3)
@@ -147,7 +157,7 @@ namespace ECRUtilATLLib
                 }
                 if (Original.Status != 0 || Original.VoidedType >= 0)
                 {
-                    Record = new JournalEntry { Type = TransactionTypeIn, Status = 2, When = Terminal.Now, MessageNumber = MessageNumberIn ?? "" };
+                    Refuse(new JournalEntry(), 2);
                     return;
                 }
                 Original.Status = 6;
@@ -163,10 +173,7 @@ namespace ECRUtilATLLib
                 Entry.Status = 13;
             if (Entry.Status != 0)
             {
-                Entry.Type = TransactionTypeIn;
-                Entry.When = Terminal.Now;
-                Entry.MessageNumber = MessageNumberIn ?? "";
-                Record = Entry;
+                Refuse(Entry, Entry.Status);
                 return;
             }
             if (TransactionTypeIn == 0 && Terminal.DonationMode == 1)
@@ -179,6 +186,18 @@ namespace ECRUtilATLLib
             Entry.Labels = new[] { Amount1LabelIn ?? "", Amount2LabelIn ?? "", Amount3LabelIn ?? "", Amount4LabelIn ?? "" };
             Entry.CommercialCode = CommercialCodeIn ?? "";
             Journal(Entry);
+        }
+
+        /// <summary>
+        /// Hands over a transaction that is not journalled, with the status that refused it.
+        /// </summary>
+        private void Refuse(JournalEntry Entry, short Status)
+        {
+            Entry.Type = TransactionTypeIn;
+            Entry.Status = Status;
+            Entry.When = Terminal.Now;
+            Entry.MessageNumber = MessageNumberIn ?? "";
+            Record = Entry;
         }
 
         private void Journal(JournalEntry Entry)
@@ -218,8 +237,8 @@ namespace ECRUtilATLLib
         public string Amount4LabelOut { get { return Record.Labels[3]; } }
         public string CommercialCodeOut { get { return Record.CommercialCode; } }
         public short SuspectedFraudIndicatorOut { get { return Record.SuspectedFraud; } }
-        public short IsExchangeRateUpdateRequired { get { return (short)(Terminal.RatesDate == null ? 1 : 0); } }
-        public short IsTaxFreeRequiredOut { get { return (short)(Record.Type == 0 && Record.Total >= Terminal.TaxFreeMinimum ? 1 : 0); } }
+        public short IsExchangeRateUpdateRequired { get { return RatesUpdateRequired; } }
+        public short IsTaxFreeRequiredOut { get { return TaxFreeRequired; } }
 
         public void Launch()
         {
