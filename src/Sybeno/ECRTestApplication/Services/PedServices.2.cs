@@ -1521,6 +1521,9 @@ namespace Sybeno.ECRTestApplication.Services
 
         public byte DoPrintJobStatus = 0;
         private int _DoPrintJobNbLine = 0;
+        // A print request carries one receipt line; a larger size is refused before any buffer
+        // is allocated for it.
+        private const int DO_PRINT_JOB_MAX_MSG_LEN = 0x10000;
 
         private Socket ServerSocket;
         private Socket CurrentClient;
@@ -1550,180 +1553,189 @@ namespace Sybeno.ECRTestApplication.Services
 
                     ServerSocket.Listen(10);
                     CurrentClient = ServerSocket.Accept();
-                    CurrentClient.ReceiveTimeout = 5000;
-
-                    byte[] LenBuffer = new byte[8];
-                    byte[] FullBuffer = new byte[0];
-
-                    _DoPrintJobPublisher._PrintingFontStyle = new ECRTestApplication.ECRUtil.PrintingFontStyle();
-
-                    bSuccessfulIO = (CurrentClient.Receive(LenBuffer, LenBuffer.Length, SocketFlags.None) == LenBuffer.Length);
-                    if (bSuccessfulIO)
+                    try
                     {
-                        int iMsgLen = BitConverter.ToInt32(LenBuffer, 0);
-                        bSuccessfulIO = (iMsgLen >= 0 && iMsgLen <= int.MaxValue - 8);
-                    }
-                    if (bSuccessfulIO)
-                    {
-                        FullBuffer = new byte[8 + BitConverter.ToInt32(LenBuffer, 0)];
-                        Array.Copy(LenBuffer, 0, FullBuffer, 0, 8);
-                        bSuccessfulIO = ((CurrentClient.Receive(FullBuffer, 8, FullBuffer.Length - 8, SocketFlags.None) == FullBuffer.Length - 8));
-                    }
+                        CurrentClient.ReceiveTimeout = 5000;
 
-                    int iDataLen = 0;
-                    if (bSuccessfulIO)
-                    {
-                        int iPos = 0;
-                        int iNowLen = 0;
+                        byte[] LenBuffer = new byte[8];
+                        byte[] FullBuffer = new byte[0];
 
-                        iDataLen = FullBuffer.Length;
-                        byte[] PrintRecord;
+                        _DoPrintJobPublisher._PrintingFontStyle = new ECRTestApplication.ECRUtil.PrintingFontStyle();
 
-                        PrintRecord = new byte[iDataLen];
-
-                        byte[] ObjectId = new byte[4];
-                        byte[] TagLen = new byte[4];
-
-                        FullBuffer = Util.TLVFieldUnpack(FullBuffer, iDataLen, ref ObjectId, ref TagLen);
-
-                        if (BitConverter.ToInt32(TagLen, 0) != 0)
+                        bSuccessfulIO = ReceiveAll(CurrentClient, LenBuffer, 0, LenBuffer.Length);
+                        if (bSuccessfulIO)
                         {
-                            while (iPos < iDataLen)
-                            {
-                                if (FullBuffer[iPos] == (byte)'\n')
-                                {
-                                    if (iNowLen == 0)
-                                        PrintRecord[iNowLen] = (byte)' ';
-                                    break;
-                                }
-
-                                if (FullBuffer[iPos] >= 0x0E && FullBuffer[iPos] <= 0x1F)
-                                {
-                                    switch (FullBuffer[iPos])
-                                    {
-                                        case 0x0E: // double wide print
-                                        case 0x12: // cancel compressed print
-                                            _DoPrintJobPublisher._PrintingFontStyle._FontSize = 14;
-                                            break;
-
-                                        case 0x1B:
-                                            iPos++;
-                                            switch (FullBuffer[iPos])
-                                            {
-                                                case 0x54://T
-                                                    _DoPrintJobPublisher._PrintingFontStyle._FontStyle = System.Drawing.FontStyle.Bold;
-                                                    break;
-                                                case 0x1F:
-                                                    _DoPrintJobPublisher._PrintingFontStyle._FontSize = 14;
-                                                    iPos++;
-                                                    break;
-                                                case 0x61://a
-                                                    if (FullBuffer[++iPos] == 0x01)
-                                                        _DoPrintJobPublisher._PrintingFontStyle._HorizontalAlignment = HorizontalAlignment.Right;
-                                                    else
-                                                        _DoPrintJobPublisher._PrintingFontStyle._HorizontalAlignment = HorizontalAlignment.Center;
-                                                    break;
-                                                case 0x0F://ESC Fonntsize small print
-                                                    _DoPrintJobPublisher._PrintingFontStyle._FontSize = 8;
-                                                    break;
-                                            }
-                                            break;
-                                    }
-                                }
-                                else
-                                {
-                                    PrintRecord[iNowLen] = FullBuffer[iPos];
-                                    iNowLen++;
-                                }
-                                iPos++;
-                            }
-
-                            List<int> lIndex = new List<int>();
-                            List<int> euroIndex = new List<int>();
-                            for (int j = 0; j < iNowLen; j++)
-                            {
-                                if (PrintRecord[j] == (byte)0xA0)
-                                {
-                                    lIndex.Add(j);
-                                }
-
-                                if (PrintRecord[j] == (byte)0x93)
-                                {
-                                    euroIndex.Add(j);
-                                }
-                            }
-                            _DoPrintJobPublisher.LineToPrint = System.Text.Encoding.GetEncoding(28592).GetString(PrintRecord, 0, iNowLen);
-
-
-                            if (lIndex.Count > 0 || euroIndex.Count > 0)
-                            {
-                                char[] custMsg = _DoPrintJobPublisher.LineToPrint.ToCharArray();
-                                if (lIndex.Count > 0)
-                                {
-                                    for (int i = 0; i < lIndex.Count; i++)
-                                    {
-                                        custMsg[lIndex[i]] = '£';
-                                    }
-                                }
-
-                                if (euroIndex.Count > 0)
-                                {
-                                    for (int i = 0; i < euroIndex.Count; i++)
-                                    {
-                                        custMsg[euroIndex[i]] = '€';
-                                    }
-                                }
-
-                                _DoPrintJobPublisher.LineToPrint = new string(custMsg);
-                            }
-
-                            _DoPrintJobPublisher.LineToPrint = ReplaceNonPrintableCharacters(_DoPrintJobPublisher.LineToPrint,' ');
-                            _CriticalPrintJobSection = true;
-                            if (OnDoPrintJobOutput != null)
-                                OnDoPrintJobOutput(this, e);
-                            while (_CriticalPrintJobSection)
-                                System.Threading.Thread.Sleep(5);
-                            _DoPrintJobNbLine++;
+                            int iMsgLen = BitConverter.ToInt32(LenBuffer, 0);
+                            bSuccessfulIO = (iMsgLen >= 0 && iMsgLen <= DO_PRINT_JOB_MAX_MSG_LEN);
                         }
                         if (bSuccessfulIO)
                         {
-                            byte[] ResponsePacket = new byte[17];
-                            int iPoint = 0;
+                            FullBuffer = new byte[8 + BitConverter.ToInt32(LenBuffer, 0)];
+                            Array.Copy(LenBuffer, 0, FullBuffer, 0, 8);
+                            bSuccessfulIO = ReceiveAll(CurrentClient, FullBuffer, 8, FullBuffer.Length - 8);
+                        }
 
-                            ResponsePacket[iPoint] = (byte)0x09;
-                            iPoint++;
-                            ResponsePacket[iPoint] = 0x00;
-                            iPoint++;
-                            ResponsePacket[iPoint] = 0x00;
-                            iPoint++;
-                            ResponsePacket[iPoint] = 0x00;
-                            iPoint++;
-                            ResponsePacket[iPoint] = 0x00;
-                            iPoint++;
-                            ResponsePacket[iPoint] = 0x02;
-                            iPoint++;
-                            Array.Copy(BitConverter.GetBytes((short)0x2101), 0, ResponsePacket, 6, 2);
-                            iPoint += 2;
+                        int iDataLen = 0;
+                        if (bSuccessfulIO)
+                        {
+                            int iPos = 0;
+                            int iNowLen = 0;
 
-                            int bSent;
-                            bSent = CurrentClient.Send(ResponsePacket, iPoint, SocketFlags.None);
+                            iDataLen = FullBuffer.Length;
+                            byte[] PrintRecord;
 
-                            if (bSent == iPoint)
+                            PrintRecord = new byte[iDataLen];
+
+                            byte[] ObjectId = new byte[4];
+                            byte[] TagLen = new byte[4];
+
+                            FullBuffer = Util.TLVFieldUnpack(FullBuffer, iDataLen, ref ObjectId, ref TagLen);
+
+                            if (BitConverter.ToInt32(TagLen, 0) != 0)
                             {
-                                int u;
-                                u = 1;
+                                while (iPos < iDataLen)
+                                {
+                                    if (FullBuffer[iPos] == (byte)'\n')
+                                    {
+                                        if (iNowLen == 0)
+                                            PrintRecord[iNowLen] = (byte)' ';
+                                        break;
+                                    }
 
-                                Array.Copy(BitConverter.GetBytes(0x80016), 0, ResponsePacket, iPoint, 4);
-                                iPoint += 4;
-                                Array.Copy(BitConverter.GetBytes(u), 0, ResponsePacket, iPoint, 4);
-                                iPoint += 4;
+                                    if (FullBuffer[iPos] >= 0x0E && FullBuffer[iPos] <= 0x1F)
+                                    {
+                                        switch (FullBuffer[iPos])
+                                        {
+                                            case 0x0E: // double wide print
+                                            case 0x12: // cancel compressed print
+                                                _DoPrintJobPublisher._PrintingFontStyle._FontSize = 14;
+                                                break;
 
-                                ResponsePacket[iPoint] = DoPrintJobStatus;
+                                            case 0x1B:
+                                                iPos++;
+                                                switch (FullBuffer[iPos])
+                                                {
+                                                    case 0x54://T
+                                                        _DoPrintJobPublisher._PrintingFontStyle._FontStyle = System.Drawing.FontStyle.Bold;
+                                                        break;
+                                                    case 0x1F:
+                                                        _DoPrintJobPublisher._PrintingFontStyle._FontSize = 14;
+                                                        iPos++;
+                                                        break;
+                                                    case 0x61://a
+                                                        if (FullBuffer[++iPos] == 0x01)
+                                                            _DoPrintJobPublisher._PrintingFontStyle._HorizontalAlignment = HorizontalAlignment.Right;
+                                                        else
+                                                            _DoPrintJobPublisher._PrintingFontStyle._HorizontalAlignment = HorizontalAlignment.Center;
+                                                        break;
+                                                    case 0x0F://ESC Fonntsize small print
+                                                        _DoPrintJobPublisher._PrintingFontStyle._FontSize = 8;
+                                                        break;
+                                                }
+                                                break;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        PrintRecord[iNowLen] = FullBuffer[iPos];
+                                        iNowLen++;
+                                    }
+                                    iPos++;
+                                }
 
-                                CurrentClient.Send(ResponsePacket, 8, 9, SocketFlags.None);
+                                List<int> lIndex = new List<int>();
+                                List<int> euroIndex = new List<int>();
+                                for (int j = 0; j < iNowLen; j++)
+                                {
+                                    if (PrintRecord[j] == (byte)0xA0)
+                                    {
+                                        lIndex.Add(j);
+                                    }
 
+                                    if (PrintRecord[j] == (byte)0x93)
+                                    {
+                                        euroIndex.Add(j);
+                                    }
+                                }
+                                _DoPrintJobPublisher.LineToPrint = System.Text.Encoding.GetEncoding(28592).GetString(PrintRecord, 0, iNowLen);
+
+
+                                if (lIndex.Count > 0 || euroIndex.Count > 0)
+                                {
+                                    char[] custMsg = _DoPrintJobPublisher.LineToPrint.ToCharArray();
+                                    if (lIndex.Count > 0)
+                                    {
+                                        for (int i = 0; i < lIndex.Count; i++)
+                                        {
+                                            custMsg[lIndex[i]] = '£';
+                                        }
+                                    }
+
+                                    if (euroIndex.Count > 0)
+                                    {
+                                        for (int i = 0; i < euroIndex.Count; i++)
+                                        {
+                                            custMsg[euroIndex[i]] = '€';
+                                        }
+                                    }
+
+                                    _DoPrintJobPublisher.LineToPrint = new string(custMsg);
+                                }
+
+                                _DoPrintJobPublisher.LineToPrint = ReplaceNonPrintableCharacters(_DoPrintJobPublisher.LineToPrint,' ');
+                                _CriticalPrintJobSection = true;
+                                if (OnDoPrintJobOutput != null)
+                                    OnDoPrintJobOutput(this, e);
+                                while (_CriticalPrintJobSection)
+                                    System.Threading.Thread.Sleep(5);
+                                _DoPrintJobNbLine++;
+                            }
+                            if (bSuccessfulIO)
+                            {
+                                byte[] ResponsePacket = new byte[17];
+                                int iPoint = 0;
+
+                                ResponsePacket[iPoint] = (byte)0x09;
+                                iPoint++;
+                                ResponsePacket[iPoint] = 0x00;
+                                iPoint++;
+                                ResponsePacket[iPoint] = 0x00;
+                                iPoint++;
+                                ResponsePacket[iPoint] = 0x00;
+                                iPoint++;
+                                ResponsePacket[iPoint] = 0x00;
+                                iPoint++;
+                                ResponsePacket[iPoint] = 0x02;
+                                iPoint++;
+                                Array.Copy(BitConverter.GetBytes((short)0x2101), 0, ResponsePacket, 6, 2);
+                                iPoint += 2;
+
+                                int bSent;
+                                bSent = CurrentClient.Send(ResponsePacket, iPoint, SocketFlags.None);
+
+                                if (bSent == iPoint)
+                                {
+                                    int u;
+                                    u = 1;
+
+                                    Array.Copy(BitConverter.GetBytes(0x80016), 0, ResponsePacket, iPoint, 4);
+                                    iPoint += 4;
+                                    Array.Copy(BitConverter.GetBytes(u), 0, ResponsePacket, iPoint, 4);
+                                    iPoint += 4;
+
+                                    ResponsePacket[iPoint] = DoPrintJobStatus;
+
+                                    CurrentClient.Send(ResponsePacket, 8, 9, SocketFlags.None);
+
+                                }
                             }
                         }
+                    }
+                    catch (Exception e3)
+                    {
+                        // A client that times out or sends a malformed request loses only its own
+                        // request; the server goes on accepting.
+                        Console.WriteLine(e3.StackTrace);
                     }
                     CurrentClient.Close();
                 }
@@ -1736,13 +1748,27 @@ namespace Sybeno.ECRTestApplication.Services
             }
         }
 
+        /// <summary>
+        /// Receives exactly size bytes into buffer at offset; false when the client closes first.
+        /// </summary>
+        private static bool ReceiveAll(Socket Client, byte[] buffer, int offset, int size)
+        {
+            int iRead;
+            while (size > 0 && (iRead = Client.Receive(buffer, offset, size, SocketFlags.None)) > 0)
+            {
+                offset += iRead;
+                size -= iRead;
+            }
+            return size == 0;
+        }
+
         private string ReplaceNonPrintableCharacters(string msg, char replaceWith)
         {
             StringBuilder sb = new StringBuilder();
             for (var index = 0; index < msg.Length; index++)
             {
                 char chr = msg[index];
-                byte bt = (byte)chr;
+                int bt = chr;
                 if (bt < 32)
                 {
                     sb.Append(replaceWith);
