@@ -658,10 +658,10 @@ namespace Sybeno.ECRTestApplication.ECRUtil
             double DecimalAmount = (double)GetNumericAmountValue(NoConventionsAmount) / 100;
 
             //Format the amout according to international conventions, currency and separators.
-            TB.Text = DecimalAmount.ToString("N2").Replace(',', '.');
+            TB.Text = DecimalAmount.ToString("N2", System.Globalization.CultureInfo.InvariantCulture);
 
-            // N2 in the current culture adds no pound sign, so one is added here; the dot
-            // replacement above only changes separators.
+            // N2 adds no pound sign, so one is added here; the invariant culture above always gives
+            // comma groups and a dot before the pence.
             if (TB.Text.Contains("£") == false)
             {
                 TB.Text = '£' + TB.Text;
@@ -730,7 +730,7 @@ namespace Sybeno.ECRTestApplication.ECRUtil
                                 TLVSize -= PROTOCOL_TLV_TAG_SIZE;
                                 TLVSize -= PROTOCOL_TLV_LENGTH_SIZE;
 
-                                if (string.Compare(Length.ToString(), "0") != 0)
+                                if (BitConverter.ToInt32(Length, 0) != 0)
                                 {
                                     // Copies everything from offset 16 to the end, so an 18-byte
                                     // message (size 10) gives 2 value bytes followed by zeros.
