@@ -10,6 +10,11 @@ namespace ECRTestApplication
       {
         components.Dispose();
       }
+      // The icon's bitmap belongs to this dialog; the picture box does not dispose it.
+      if (disposing && (PB_Icon.Image != null))
+      {
+        PB_Icon.Image.Dispose();
+      }
       base.Dispose(disposing);
     }
 

@@ -36,6 +36,7 @@ namespace ECRTestApplication
 
       LAB_EventMessage.Text = Message;
       PB_Icon.Image = icon1.ToBitmap();
+      icon1.Dispose();
     }
 
     // external programmatic close of EventDialog
