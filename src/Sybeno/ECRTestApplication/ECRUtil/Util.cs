@@ -435,7 +435,7 @@ namespace Sybeno.ECRTestApplication.ECRUtil
             {
                 // Only whether the parse succeeds matters here; the parsed value itself is never
                 // used.
-                int Amount = int.Parse(StringAmount);
+                int.Parse(StringAmount);
                 return 0;
             }
             catch
@@ -655,7 +655,7 @@ namespace Sybeno.ECRTestApplication.ECRUtil
             cultureInfo = System.Globalization.CultureInfo.CurrentUICulture;
 
             // The digits stand for pence, so dividing by 100 gives pounds: 12345 becomes 123.45.
-            double DecimalAmount = (double)GetNumericAmountValue(NoConventionsAmount) / 100;
+            double DecimalAmount = GetNumericAmountValue(NoConventionsAmount) / 100;
 
             //Format the amout according to international conventions, currency and separators.
             TB.Text = DecimalAmount.ToString("N2", System.Globalization.CultureInfo.InvariantCulture);

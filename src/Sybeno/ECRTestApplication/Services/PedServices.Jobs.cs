@@ -283,7 +283,6 @@ namespace Sybeno.ECRTestApplication.Services
         /// </summary>
         public void GetAVSRejectionData()
         {
-            EventArgs e = new EventArgs();
             AVSRejection lAVSRejection= new AVSRejection();
 
             lAVSRejection.GetAvsRejectionData();
@@ -1004,7 +1003,6 @@ namespace Sybeno.ECRTestApplication.Services
         /// </summary>
         public void GetPartialAuthorisationData()
         {
-            EventArgs e = new EventArgs();
             PartialAuth lPartialAuth = new PartialAuth();
 
             lPartialAuth.GetPartialAuthData();
@@ -1647,12 +1645,12 @@ namespace Sybeno.ECRTestApplication.Services
                                 List<int> euroIndex = new List<int>();
                                 for (int j = 0; j < iNowLen; j++)
                                 {
-                                    if (PrintRecord[j] == (byte)0xA0)
+                                    if (PrintRecord[j] == 0xA0)
                                     {
                                         lIndex.Add(j);
                                     }
 
-                                    if (PrintRecord[j] == (byte)0x93)
+                                    if (PrintRecord[j] == 0x93)
                                     {
                                         euroIndex.Add(j);
                                     }
@@ -1695,7 +1693,7 @@ namespace Sybeno.ECRTestApplication.Services
                                 byte[] ResponsePacket = new byte[17];
                                 int iPoint = 0;
 
-                                ResponsePacket[iPoint] = (byte)0x09;
+                                ResponsePacket[iPoint] = 0x09;
                                 iPoint++;
                                 ResponsePacket[iPoint] = 0x00;
                                 iPoint++;
@@ -1710,17 +1708,11 @@ namespace Sybeno.ECRTestApplication.Services
                                 Array.Copy(BitConverter.GetBytes((short)0x2101), 0, ResponsePacket, 6, 2);
                                 iPoint += 2;
 
-                                int bSent;
-                                bSent = CurrentClient.Send(ResponsePacket, iPoint, SocketFlags.None);
-
-                                if (bSent == iPoint)
+                                if (CurrentClient.Send(ResponsePacket, iPoint, SocketFlags.None) == iPoint)
                                 {
-                                    int u;
-                                    u = 1;
-
                                     Array.Copy(BitConverter.GetBytes(0x80016), 0, ResponsePacket, iPoint, 4);
                                     iPoint += 4;
-                                    Array.Copy(BitConverter.GetBytes(u), 0, ResponsePacket, iPoint, 4);
+                                    Array.Copy(BitConverter.GetBytes(1), 0, ResponsePacket, iPoint, 4);
                                     iPoint += 4;
 
                                     ResponsePacket[iPoint] = DoPrintJobStatus;
@@ -1768,8 +1760,7 @@ namespace Sybeno.ECRTestApplication.Services
             for (var index = 0; index < msg.Length; index++)
             {
                 char chr = msg[index];
-                int bt = chr;
-                if (bt < 32)
+                if (chr < 32)
                 {
                     sb.Append(replaceWith);
                 }
