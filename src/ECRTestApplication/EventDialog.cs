@@ -14,7 +14,7 @@ namespace ECRTestApplication
     {
       InitializeComponent();
 
-      Icon icon1 = new Icon(SystemIcons.Information, 32, 32);
+      Icon icon = new Icon(SystemIcons.Information, 32, 32);
       if (LeftButtonText == null || LeftButtonText == "")
         BT_LeftButton.Hide();
       else
@@ -35,8 +35,8 @@ namespace ECRTestApplication
       FormBorderStyle = FormBorderStyle.FixedDialog;
 
       LAB_EventMessage.Text = Message;
-      PB_Icon.Image = icon1.ToBitmap();
-      icon1.Dispose();
+      PB_Icon.Image = icon.ToBitmap();
+      icon.Dispose();
     }
 
     // external programmatic close of EventDialog

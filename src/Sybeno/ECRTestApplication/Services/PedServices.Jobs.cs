@@ -1641,13 +1641,13 @@ namespace Sybeno.ECRTestApplication.Services
                                     iPos++;
                                 }
 
-                                List<int> lIndex = new List<int>();
+                                List<int> poundIndex = new List<int>();
                                 List<int> euroIndex = new List<int>();
                                 for (int j = 0; j < iNowLen; j++)
                                 {
                                     if (PrintRecord[j] == 0xA0)
                                     {
-                                        lIndex.Add(j);
+                                        poundIndex.Add(j);
                                     }
 
                                     if (PrintRecord[j] == 0x93)
@@ -1658,14 +1658,14 @@ namespace Sybeno.ECRTestApplication.Services
                                 _DoPrintJobPublisher.LineToPrint = System.Text.Encoding.GetEncoding(28592).GetString(PrintRecord, 0, iNowLen);
 
 
-                                if (lIndex.Count > 0 || euroIndex.Count > 0)
+                                if (poundIndex.Count > 0 || euroIndex.Count > 0)
                                 {
                                     char[] custMsg = _DoPrintJobPublisher.LineToPrint.ToCharArray();
-                                    if (lIndex.Count > 0)
+                                    if (poundIndex.Count > 0)
                                     {
-                                        for (int i = 0; i < lIndex.Count; i++)
+                                        for (int i = 0; i < poundIndex.Count; i++)
                                         {
-                                            custMsg[lIndex[i]] = '£';
+                                            custMsg[poundIndex[i]] = '£';
                                         }
                                     }
 
@@ -1723,20 +1723,20 @@ namespace Sybeno.ECRTestApplication.Services
                             }
                         }
                     }
-                    catch (Exception e3)
+                    catch (Exception ClientEx)
                     {
                         // A client that times out or sends a malformed request loses only its own
                         // request; the server goes on accepting.
-                        Console.WriteLine(e3.StackTrace);
+                        Console.WriteLine(ClientEx.StackTrace);
                     }
                     CurrentClient.Close();
                 }
             }
-            catch (Exception e2)
+            catch (Exception ServerEx)
             {
                 if (CurrentClient != null)
                     CurrentClient.Close();
-                Console.WriteLine(e2.StackTrace);
+                Console.WriteLine(ServerEx.StackTrace);
             }
         }
 
