@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using ECRUtilATLLib;
 using Sybeno.ECRTestApplication.ECRUtil;
 using Sybeno.ECRTestApplication.Services;
 
@@ -194,7 +195,7 @@ namespace ECRTestApplication
         private void BT_StartEventServer_Click(object sender, EventArgs e)
         {
             _PedServices.StartECREventServer();
-            if (_PedServices._TerminalEventPublisher.DiagRequestOut == 0 && _EventServerThread == null)
+            if (_PedServices._TerminalEventPublisher.DiagRequestOut == (short)DiagRequestResult.DIAG_REQUEST_RESULT_OK && _EventServerThread == null)
             {
                 _EventServerThread = new Thread(() => { while (true) _PedServices.WaitTerminalEvent(); });
                 _EventServerThread.IsBackground = true;
